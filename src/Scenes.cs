@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class Scenes : MonoBehaviour {
+
+    public GameObject[] Scenerie;
+    public Material[] skybox;
+    [Header("Change Color")]
+ 
+    [Header("Additional")]
+    public GameObject score;
+    public GameObject highscore;
+
+    void Awake () {
+
+        // The stored index picks both skybox and scenery, so it must be valid for both arrays. It
+        // defaults to 0.
+        int temp = PlayerPrefs.GetInt(PlayerPrefsScript.PLAYER_PREFS_SCENERY);
+        RenderSettings.skybox = skybox[temp];
+        Scenerie[temp].SetActive(true);
+
+
+    }
+	
+	
+}
