@@ -1,0 +1,9 @@
+/// <summary>
+/// The screen edge that Align places its object on.
+/// </summary>
+public enum Side {
+	TOP,
+	BOTTOM,
+	LEFT,
+	RIGHT
+}
