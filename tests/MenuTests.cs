@@ -39,6 +39,10 @@ public class MenuTests : Play {
 		Engine.Frame();
 		Assert.Equal(Find("Scenery3").transform.position.x, Find("SceneryGlow").transform.position.x);
 		Assert.Equal(Find("Scenery3").transform.position.y, Find("SceneryGlow").transform.position.y);
+		Host.Tap("PlayClassic");
+		Assert.True(Find("Scenery3").activeSelf);
+		Assert.DoesNotContain(Engine.Live(), g => g.name == "Scenery0");
+		Assert.Equal("Skybox3", RenderSettings.skybox.name);
 	}
 
 	[Fact]
@@ -49,9 +53,24 @@ public class MenuTests : Play {
 		Host.Tap("GraphicsLow");
 		Assert.Equal(1, PlayerPrefs.GetInt("Graphics"));
 		Assert.Equal(Find("GraphicsLow").transform.position.x, Find("GraphicsGlow").transform.position.x);
+		Engine.Load(1);
+		Engine.Frame();
+		Assert.DoesNotContain(Engine.Live(), g => g.name == "Effects");
+		Engine.Load(0);
+		Engine.Frame();
+		Host.Tap("ToSettings");
+		Engine.Run(1);
 		Host.Tap("GraphicsHigh");
 		Assert.Equal(0, PlayerPrefs.GetInt("Graphics"));
 		Assert.Equal(Find("GraphicsHigh").transform.position.x, Find("GraphicsGlow").transform.position.x);
+		Host.Tap("Back");
+		Engine.Run(1);
+		Host.Tap("PlayClassic");
+		Assert.NotNull(Find("Effects"));
+		var spawner = Quiet();
+		Dwarf(spawner.krasnalprefab, 0, 10);
+		Host.Tap("Krasnal(Clone)");
+		Assert.Equal(0.003f, Find("BloodDecal(Clone)").transform.position.y);
 	}
 
 	[Fact]
@@ -69,6 +88,11 @@ public class MenuTests : Play {
 		Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
 		Assert.False(music.enabled);
 		Assert.Equal("SoundOff", Texture("SoundButton"));
+		Host.Tap("PlayClassic");
+		var spawner = Quiet();
+		Dwarf(spawner.krasnalprefab, 0, 10);
+		Host.Tap("Krasnal(Clone)");
+		Assert.False(Find("BloodSplash(Clone)").GetComponent<AudioSource>().enabled);
 	}
 
 	[Fact]
@@ -144,6 +168,16 @@ public class MenuTests : Play {
 		Assert.False(plugin.bannerShown);
 		Host.Tap("AdsControlShow");
 		Assert.True(plugin.bannerShown);
+		BackToMenu.adscounter = 0;
+		for (int game = 1; game <= 4; game++) {
+			Host.Tap("PlayClassic");
+			LoseAllLives(Quiet());
+			Engine.Run(2);
+			Assert.False(plugin.bannerShown);
+			Host.Tap("BackToMenu");
+			Assert.True(plugin.bannerShown);
+			Assert.Equal(game == 4 ? 1 : 0, Log.Split('\n').Count(line => line.StartsWith("ads: interstitial shown")));
+		}
 	}
 
 	[Fact]

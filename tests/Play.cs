@@ -38,4 +38,27 @@ public abstract class Play : IDisposable {
 		Host.Start();
 		Host.Tap(button);
 	}
+
+	/// <summary>Removes the game's spawner, so that only the test's own dwarfs walk; its prefabs stay at hand.</summary>
+	protected static Spawner Quiet () {
+		var spawner = Find("Spawner").GetComponent<Spawner>();
+		UnityEngine.Object.Destroy(spawner.gameObject);
+		Engine.Frame();
+		return spawner;
+	}
+
+	/// <summary>A dwarf from one of the scene's prefabs, on the ground at (x, z).</summary>
+	protected static GameObject Dwarf (GameObject prefab, float x, float z) {
+		var dwarf = UnityEngine.Object.Instantiate(prefab);
+		dwarf.transform.position = new Vector3(x, dwarf.transform.position.y, z);
+		Engine.Frame();
+		return dwarf;
+	}
+
+	/// <summary>Three dwarfs reach the target at once: the third life goes.</summary>
+	protected static void LoseAllLives (Spawner spawner) {
+		for (int i = 0; i < 3; i++)
+			UnityEngine.Object.Instantiate(spawner.krasnalprefab).transform.position = new Vector3(2 * i - 2, 0, -1.95f);
+		Engine.Frame();
+	}
 }

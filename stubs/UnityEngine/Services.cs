@@ -75,7 +75,7 @@ namespace UnityEngine {
 		// After each FixedUpdate: bodies fall and move, and pairs that start to overlap get their messages.
 		internal static void Step () {
 			var colliders = Engine.Colliders().ToList();
-			foreach (var body in Engine.Live().Select(g => g.GetComponent<Rigidbody>()).Where(b => b != null)) {
+			foreach (var body in Engine.Live().Select(g => g.GetComponent<Rigidbody>()).Where(b => b != null && !b.dying)) {
 				if (body.useGravity)
 					body.velocity += new Vector3(0f, -9.81f * Engine.Step, 0f);
 				body.transform.position += body.velocity * Engine.Step;
