@@ -14,7 +14,8 @@ public static class GameScene {
 		var game = Make("Game", 0, 0);
 		game.Add<GameScript>(g => g.classicMode = true);
 		game.Add<DualTouch>();
-		var swipe = game.Add<SwipeDetector>();
+		var swipe = game.Add<SwipeDetector>(d => d.trail = Make("Trail", 0, 0, -9).Seen("Trail"));
+		swipe.trail.Add<ParticleDeath>();
 		game.Add<AudioSource>();
 		game.Add<SoundPlayer>();
 		Make("Target", 0, 0, -2).Add<celscript>();
@@ -95,6 +96,34 @@ public static class GameScene {
 		tutorial.gameObject.Add<TutorialTransform>(t => { t.GUIhiding = new[] { pause, resume }; t.hidingTransform = new[] { new Vector3(8, 27.5f, -5), new Vector3(8, 26.3f, -5) }; t.time = 0.5f; });
 
 		Spawner();
+		Boosters();
+	}
+
+	static void Boosters () {
+		var glow = Engine.Prefab(Make("BoosterGlow", 0, 0).Seen("BoosterGlow"));
+		var places = new GameObject[3];
+		for (int i = 0; i < 3; i++)
+			places[i] = Make("BoosterPlace" + i, -5 + 5 * i, 0.5f, -4);
+		Make("BoosterSpawner", 0, 0).Add<BoosterSpawner>(b => {
+			b.GlowTemplate = glow;
+			b.ChosenPlaces = places;
+			b.LaserBooster = Pickup("LaserPickup", c => c.IsThisLaser = true);
+			b.SwipeBooster = Pickup("SwipePickup", c => c.IsThisSwipe = true);
+			b.FreezeBooster = Pickup("FreezePickup", c => c.IsThisFreeze = true);
+		});
+		var bar = Make("BoosterBar", 0, 6, -5);
+		bar.Add<GUIBoosterManager>();
+		Make("BarFrame", 0, 0, 0, bar).Seen("BarFrame").GetComponent<Renderer>().enabled = false;
+		var fill = Make("Bar", 0, 6, -5.1f);
+		fill.Add<BarManager>(m => m.max = 4);
+		Make("BarFill", 0, 0, 0, fill).Seen("BarFill").GetComponent<Renderer>().enabled = false;
+		Make("BoosterDescription", 0, 5.3f, -5).Text("").Add<DescriptionBooster>().GetComponent<Renderer>().enabled = false;
+	}
+
+	static GameObject Pickup (string name, System.Action<BoosterClick> kind) {
+		var pickup = Engine.Prefab(Make(name, 0, 0).Seen(name).Box(1.5f, 1.5f));
+		pickup.Add<BoosterClick>(c => { c.lifetime = 5; c.BoosterSound = Clip("BoosterSound"); kind(c); });
+		return pickup;
 	}
 
 	static void Sceneries () {
@@ -114,9 +143,13 @@ public static class GameScene {
 		var splash = Effect("BloodSplash", "Splash");
 		var decals = new[] { Engine.Prefab(Make("BloodDecal", 0, 0).Seen("BloodDecal0")), Engine.Prefab(Make("BloodDecal", 0, 0).Seen("BloodDecal1")) };
 		var explosion = Effect("Explosion", "Boom");
+		var laser = Engine.Prefab(Make("Laser", 0, 0.5f, -3).Seen("Laser").Box(0.3f, 0.3f, 1.5f));
+		laser.Add<Rigidbody>(r => r.useGravity = false);
+		laser.Add<AudioSource>(a => { a.clip = Clip("LaserSound"); a.enabled = false; });
+		laser.Add<LaserBooster>(l => { l.speed = 1; l.lifetime = 2; });
 		var small = new GameObject[3];
 		for (int i = 0; i < 3; i++) {
-			small[i] = Krasnal("MalyKrasnal" + (i + 1), 1, 3, 1, splash, decals);
+			small[i] = Krasnal("MalyKrasnal" + (i + 1), 1, 3, 1, splash, decals, laser);
 			small[i].transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
 			small[i].GetComponent<KrasnalBehavoiur>().zwykly = true;
 			small[i].GetComponent<KrasnalBehavoiur>().enabled = false;
@@ -124,16 +157,16 @@ public static class GameScene {
 			small[i].Add<Force>();
 			small[i].Add<ColliderCoroutine>(c => c.Bsize = new Vector3(2, 2, 2));
 		}
-		var plain = Krasnal("Krasnal", 1, 3, 1, splash, decals);
+		var plain = Krasnal("Krasnal", 1, 3, 1, splash, decals, laser);
 		plain.GetComponent<KrasnalBehavoiur>().zwykly = true;
-		var strong = Krasnal("SilnyKrasnal", 3, 2, 3, splash, decals);
+		var strong = Krasnal("SilnyKrasnal", 3, 2, 3, splash, decals, laser);
 		strong.GetComponent<KrasnalBehavoiur>().silny = true;
-		var fat = Krasnal("GrubyKrasnal", 2, 2, 2, splash, decals);
+		var fat = Krasnal("GrubyKrasnal", 2, 2, 2, splash, decals, laser);
 		fat.GetComponent<KrasnalBehavoiur>().gruby = true;
 		fat.Add<GrubyKrasnalExplode>(g => { g.Small1 = small[0]; g.Small2 = small[1]; g.Small3 = small[2]; });
-		var flying = Krasnal("LatajacyKrasnal", 1, 3, 2, splash, decals);
+		var flying = Krasnal("LatajacyKrasnal", 1, 3, 2, splash, decals, laser);
 		flying.GetComponent<KrasnalBehavoiur>().latajacy = true;
-		var miner = Krasnal("WybuchajacyKrasnal", 1, 3, 3, splash, decals);
+		var miner = Krasnal("WybuchajacyKrasnal", 1, 3, 3, splash, decals, laser);
 		miner.GetComponent<KrasnalBehavoiur>().gornik = true;
 		miner.Add<WybuchajacyExplode>(w => w.FX_wybuch = explosion);
 
@@ -143,10 +176,10 @@ public static class GameScene {
 	}
 
 	/// <summary>A dwarf prefab: a box to tap, an animator, and shirt, sleeves and face drawn at random.</summary>
-	static GameObject Krasnal (string name, int life, int speed, int points, GameObject splash, GameObject[] decals) {
+	static GameObject Krasnal (string name, int life, int speed, int points, GameObject splash, GameObject[] decals, GameObject laser) {
 		var g = Engine.Prefab(Make(name, 0, 0).Seen(name).Box(1, 2, 1));
 		g.Add<Animator>();
-		g.Add<KrasnalBehavoiur>(k => { k.life = life; k.speed = speed; k.score = points; k.BloodSplash = splash; k.BloodSplashes = decals; });
+		g.Add<KrasnalBehavoiur>(k => { k.life = life; k.speed = speed; k.score = points; k.BloodSplash = splash; k.BloodSplashes = decals; k.Laser = laser; });
 		g.Add<KrasnalLookRandomize>(k => {
 			k.koszulka = Part("Koszulka", 0, 0.3f, g);
 			k.rekawL = Part("RekawL", -0.5f, 0.3f, g);

@@ -194,6 +194,7 @@ public class GameTests : Play {
 		StartGame("PlayClassic");
 		Engine.Run(3);
 		Host.Tap("Pause");
+		var booster = UnityEngine.Object.Instantiate(Find("BoosterSpawner").GetComponent<BoosterSpawner>().FreezeBooster);
 		var dwarf = Find("Krasnal(Clone)");
 		var place = dwarf.transform.position;
 		float time = GameScript.GameTime;
@@ -204,6 +205,7 @@ public class GameTests : Play {
 		int dwarfs = KrasnalBehavoiur.AllKrasnals.Count;
 		Engine.Run(5);
 		Assert.Equal(dwarfs, KrasnalBehavoiur.AllKrasnals.Count);
+		Assert.True(booster);
 		Host.Tap("Resume");
 		Engine.Run(1);
 		Assert.True(dwarf.transform.position.z < place.z);
