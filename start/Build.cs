@@ -44,6 +44,14 @@ static class Build {
 		return g;
 	}
 
+	/// <summary>Not drawn (and, with a box, not tapped) until a script turns it on.</summary>
+	public static GameObject Hidden (this GameObject g) {
+		g.GetComponent<Renderer>().enabled = false;
+		if (g.GetComponent<Collider>() != null)
+			g.GetComponent<Collider>().enabled = false;
+		return g;
+	}
+
 	public static GameObject Off (this GameObject g) {
 		g.SetActive(false);
 		return g;

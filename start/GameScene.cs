@@ -27,14 +27,13 @@ public static class GameScene {
 		music.Add<AudioSource>();
 		music.Add<ChangeMusic>(m => m.music = new[] { Clip("GameMusic0"), Clip("GameMusic1") });
 
-		var loading = Make("LoadingScreen", 0, 3, -8).Seen("Loading").Box(20, 12);
-		loading.GetComponent<Renderer>().enabled = false;
-		loading.GetComponent<Collider>().enabled = false;
+		var loading = Make("LoadingScreen", 0, 3, -8).Seen("Loading").Box(20, 12).Hidden();
 		var retry = Make("Retry", -3, -10, -6).Seen("Retry").Box(2.5f, 1);
+		retry.GetComponent<Collider>().enabled = false;
 		retry.Add<RetryButton>(r => r.loadingScreen = loading);
 		var menu = Make("BackToMenu", 3, -10, -6).Seen("BackToMenu").Box(2.5f, 1);
+		menu.GetComponent<Collider>().enabled = false;
 		menu.Add<BackToMenu>(b => { b.loadingScreen = loading; b.levelNumber = 0; });
-		retry.GetComponent<Collider>().enabled = menu.GetComponent<Collider>().enabled = false;
 		var pause = Make("Pause", 8, 7.5f, -5).Seen("Pause").Box(1, 1);
 		pause.Add<PauseScript>();
 		var resume = Make("Resume", 8, 6.3f, -5).Seen("Resume").Box(1, 1);
@@ -53,8 +52,7 @@ public static class GameScene {
 
 		// LoseGUI comes before Score: ScoreChange takes the lose screen from LoseGUIScript's Start.
 		var lose = Make("LoseGUI", 0, 0).Add<LoseGUIScript>(l => {
-			l.deadScreen = Make("DeadScreen", 0, 3, -4).Seen("DeadScreen");
-			l.deadScreen.GetComponent<Renderer>().enabled = false;
+			l.deadScreen = Make("DeadScreen", 0, 3, -4).Seen("DeadScreen").Hidden();
 			l.AchievementView = view;
 			l.GUIappearing = new[] { retry, menu };
 			l.appearingTransform = new[] { new Vector3(-3, 1, -6), new Vector3(3, 1, -6) };
@@ -113,11 +111,11 @@ public static class GameScene {
 		});
 		var bar = Make("BoosterBar", 0, 6, -5);
 		bar.Add<GUIBoosterManager>();
-		Make("BarFrame", 0, 0, 0, bar).Seen("BarFrame").GetComponent<Renderer>().enabled = false;
+		Make("BarFrame", 0, 0, 0, bar).Seen("BarFrame").Hidden();
 		var fill = Make("Bar", 0, 6, -5.1f);
 		fill.Add<BarManager>(m => m.max = 4);
-		Make("BarFill", 0, 0, 0, fill).Seen("BarFill").GetComponent<Renderer>().enabled = false;
-		Make("BoosterDescription", 0, 5.3f, -5).Text("").Add<DescriptionBooster>().GetComponent<Renderer>().enabled = false;
+		Make("BarFill", 0, 0, 0, fill).Seen("BarFill").Hidden();
+		Make("BoosterDescription", 0, 5.3f, -5).Text("").Hidden().Add<DescriptionBooster>();
 	}
 
 	static GameObject Pickup (string name, System.Action<BoosterClick> kind) {

@@ -12,9 +12,7 @@ public static class MenuScene {
 	public static void Build () {
 		Make("Main Camera", 0, 0, -10).Add<Camera>();
 		Make("PlayerPrefsScript", 0, 0).Add<PlayerPrefsScript>();
-		var loading = Make("LoadingScreen", 0, 0, -2).Seen("Loading").Box(20, 12);
-		loading.GetComponent<Renderer>().enabled = false;
-		loading.GetComponent<Collider>().enabled = false;
+		var loading = Make("LoadingScreen", 0, 0, -2).Seen("Loading").Box(20, 12).Hidden();
 		var ads = Make("Ads", 0, 0);
 		ads.Add<AdMobPlugin>();
 		ads.Add<AdsMainMenu>();
