@@ -18,7 +18,7 @@ public static class MenuScene {
 		ads.Add<AdsMainMenu>();
 
 		var main = Make("MainMenu", 0, 0);
-		Make("Title", 0, 0, 0, main).Text("Zombie Dwarfs").Add<Align>(a => a.side = Side.TOP);
+		Make("Title", 0, 0, 0, main).Text("Title").Add<Align>(a => a.side = Side.TOP);
 		Make("PlayClassic", -3, 1, 0, main).Seen("PlayClassic").Box(3, 1).Add<PlayLevel>(p => { p.loadingScreen = loading; p.ads = ads; p.m_ClassicMode = true; });
 		Make("PlayTime", 3, 1, 0, main).Seen("PlayTime").Box(3, 1).Add<PlayLevel>(p => { p.loadingScreen = loading; p.ads = ads; p.m_TimeMode = true; });
 		var sound = Make("SoundButton", -7, 4, 0, main).Seen("SoundOn").Box(1, 1);
