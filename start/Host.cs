@@ -65,7 +65,7 @@ public static class Host {
 			var seen = g.GetComponent<Renderer>();
 			if (seen == null || !seen.enabled)
 				continue;
-			var texture = (seen as SpriteRenderer)?.sprite?.name ?? seen.material.mainTexture?.name;
+			var texture = (seen as SpriteRenderer)?.sprite?.name ?? seen.sharedMaterial?.mainTexture?.name;
 			var text = g.GetComponent<TextMesh>()?.text;
 			Console.WriteLine("  " + g.name + " " + g.transform.position + (texture == null ? "" : " " + texture) + (text == null ? "" : " \"" + text.Replace("\n", " / ") + "\""));
 		}

@@ -116,10 +116,10 @@ public class MenuTests : Play {
 		Host.Tap("HTPPrev");
 		Assert.True(Find("HTPPage3").activeSelf);
 		Assert.DoesNotContain(Engine.Live(), g => g.name == "HTPPage1");
-		Assert.Equal("PageChosen", Find("HTPMarker3").GetComponent<Renderer>().material.name);
+		Assert.Equal("PageChosen", Find("HTPMarker3").GetComponent<Renderer>().sharedMaterial.name);
 		Host.Tap("HTPNext");
 		Assert.True(Find("HTPPage1").activeSelf);
-		Assert.Equal("PageChosen", Find("HTPMarker1").GetComponent<Renderer>().material.name);
+		Assert.Equal("PageChosen", Find("HTPMarker1").GetComponent<Renderer>().sharedMaterial.name);
 		Host.Tap("HTPDwarf");
 		var splash = Find("BloodSplash(Clone)");
 		Assert.Equal(5, splash.layer);

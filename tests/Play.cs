@@ -31,7 +31,7 @@ public abstract class Play : IDisposable {
 
 	protected static GameObject Find (string name) { return Engine.Live().First(g => g.name == name); }
 	protected static string Text (string name) { return Find(name).GetComponent<TextMesh>().text; }
-	protected static string Texture (string name) { return Find(name).GetComponent<Renderer>().material.mainTexture.name; }
+	protected static string Texture (string name) { return Find(name).GetComponent<Renderer>().sharedMaterial.mainTexture.name; }
 
 	/// <summary>The menu, then a tap on PlayClassic or PlayTime: the game's first frame has run.</summary>
 	protected static void StartGame (string button) {

@@ -16,8 +16,10 @@ namespace UnityEngine {
 
 	public class Renderer : Component {
 		public bool enabled = true;
-		internal Material shared;
+		Material shared;
 		[NonSerialized] bool own;
+
+		public Material sharedMaterial { get { return shared; } }
 
 		// A renderer's material is its own: the first read copies the one it was given.
 		public Material material {
