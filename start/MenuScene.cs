@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using static Build;
 
@@ -39,6 +41,22 @@ public static class MenuScene {
 		for (int i = 1; i <= 3; i++) {
 			int page = i;
 			Make("Stats" + i, -11 + 5 * i, 0, 0, stats).Text("").Add<Statistics>(s => { s.strona1 = page == 1; s.strona2 = page == 2; s.strona3 = page == 3; });
+		}
+		// Now that the panels are full: each slide also lists the buttons of the panels it moves,
+		// so that the panel going away can't be tapped and the one coming back can.
+		foreach (var m in Engine.Live().Select(g => g.GetComponent<MenuMovement>()).Where(m => m != null)) {
+			m.GUIappearing = m.GUIappearing.Concat(Tapped(m.GUIappearing[0].transform)).ToArray();
+			m.GUIhiding = m.GUIhiding.Concat(Tapped(m.GUIhiding[0].transform)).ToArray();
+		}
+	}
+
+	/// <summary>Each object under a panel that carries a collider.</summary>
+	static IEnumerable<GameObject> Tapped (Transform panel) {
+		foreach (Transform child in panel) {
+			if (child.GetComponent<Collider>() != null)
+				yield return child.gameObject;
+			foreach (var g in Tapped(child))
+				yield return g;
 		}
 	}
 

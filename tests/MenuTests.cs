@@ -106,6 +106,11 @@ public class MenuTests : Play {
 		Engine.Run(0.5f);
 		Assert.Equal(Vector3.zero, Find("MainMenu").transform.position);
 		Assert.Equal(new Vector3(20, 0, 0), Find("AchievementsPanel").transform.position);
+		Host.Tap("ToScenery");
+		Engine.Run(0.1f);
+		Host.Tap("ToSettings");
+		Engine.Run(1);
+		Assert.Equal(new Vector3(20, 0, 0), Find("SettingsPanel").transform.position);
 	}
 
 	[Fact]
