@@ -58,7 +58,8 @@ public static class Host {
 		return false;
 	}
 
-	/// <summary>The scene, its skybox, and each object with a renderer on: place, texture, text.</summary>
+	/// <summary>The scene, its skybox, and each object with a renderer on: place, texture, text, and
+	/// where they are not 1 or white, its size on screen, its text's colour and its animator's speed.</summary>
 	public static void Show () {
 		Console.WriteLine("scene " + Engine.Scene + ", skybox " + (RenderSettings.skybox?.name ?? "none"));
 		foreach (var g in Engine.Live()) {
@@ -67,7 +68,15 @@ public static class Host {
 				continue;
 			var texture = (seen as SpriteRenderer)?.sprite?.name ?? seen.sharedMaterial?.mainTexture?.name;
 			var text = g.GetComponent<TextMesh>()?.text;
-			Console.WriteLine("  " + g.name + " " + g.transform.position + (texture == null ? "" : " " + texture) + (text == null ? "" : " \"" + text.Replace("\n", " / ") + "\""));
+			var size = Vector3.one;
+			for (var t = g.transform; t != null; t = t.parent)
+				size = Vector3.Scale(size, t.localScale);
+			var colour = g.GetComponent<TextMesh>()?.color ?? new Color(1, 1, 1);
+			var speed = g.GetComponent<Animator>()?.speed ?? 1f;
+			Console.WriteLine("  " + g.name + " " + g.transform.position + (texture == null ? "" : " " + texture) + (text == null ? "" : " \"" + text.Replace("\n", " / ") + "\"")
+				+ (size.Equals(Vector3.one) ? "" : " size " + size)
+				+ (colour.Equals(new Color(1, 1, 1)) ? "" : " colour " + new Vector3(colour.r, colour.g, colour.b))
+				+ (speed == 1f ? "" : " speed " + speed.ToString(CultureInfo.InvariantCulture)));
 		}
 	}
 }
