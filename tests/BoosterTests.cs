@@ -67,8 +67,10 @@ public class BoosterTests : Play {
 		var spawner = Quiet();
 		Pick("LaserPickup");
 		var dwarfs = new[] { Dwarf(spawner.krasnalprefab, 0, 10), Dwarf(spawner.krasnalprefab, 0, 15), Dwarf(spawner.krasnalprefab, 0, 20) };
+		PlayerPrefs.SetInt("Sound", 1);
 		Host.Tap("Krasnal(Clone)");
 		Assert.NotNull(Find("Laser(Clone)"));
+		Assert.Contains("sound LaserSound (Laser(Clone))", Log);
 		Engine.Run(0.5f);
 		Assert.All(dwarfs, d => Assert.False(d));
 		Assert.Equal(3, PlayerPrefs.GetInt("Zabici_Booster_Laser"));

@@ -78,11 +78,11 @@ public class MenuTests : Play {
 		Host.Start();
 		var music = Find("Music").GetComponent<AudioSource>();
 		Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
-		Assert.False(music.enabled);
+		Assert.DoesNotContain("sound MenuMusic", Log);
 		Assert.Equal("SoundOff", Texture("SoundButton"));
 		Host.Tap("SoundButton");
 		Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
-		Assert.True(music.enabled);
+		Assert.Contains("sound " + music.clip.name + " (Music)", Log);
 		Assert.Equal("SoundOn", Texture("SoundButton"));
 		Host.Tap("SoundLabel");
 		Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
@@ -92,7 +92,16 @@ public class MenuTests : Play {
 		var spawner = Quiet();
 		Dwarf(spawner.krasnalprefab, 0, 10);
 		Host.Tap("Krasnal(Clone)");
-		Assert.False(Find("BloodSplash(Clone)").GetComponent<AudioSource>().enabled);
+		Engine.Frame();
+		Assert.DoesNotContain("sound Splash", Log);
+		PlayerPrefs.SetInt("Sound", 1);
+		Dwarf(spawner.krasnalprefab, 0, 10);
+		Host.Tap("Krasnal(Clone)");
+		Dwarf(spawner.WybuchajacyKrasnal, 0, 10);
+		Host.Tap("WybuchajacyKrasnal(Clone)");
+		Engine.Frame();
+		Assert.Contains("sound Splash (BloodSplash(Clone))", Log);
+		Assert.Contains("sound Boom (Explosion(Clone))", Log);
 	}
 
 	[Fact]

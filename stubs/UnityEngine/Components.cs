@@ -47,14 +47,17 @@ namespace UnityEngine {
 		public float speed = 1f;
 	}
 
+	// Plays its clip by itself, as the engine's default does: once when its object first runs
+	// (unless it has played already), and again whenever it is enabled.
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
-		public void Play () { Sound(clip); }
+		[NonSerialized] internal bool played;
+		public void Play () { played = true; Sound(clip); }
 		public void PlayOneShot (AudioClip sound) { Sound(sound); }
 
 		void Sound (AudioClip sound) {
-			if (enabled && Engine.Live(gameObject))
-				Debug.Log("sound " + sound?.name + " (" + gameObject.name + ")");
+			if (enabled && sound != null && Engine.Live(gameObject))
+				Debug.Log("sound " + sound.name + " (" + gameObject.name + ")");
 		}
 	}
 

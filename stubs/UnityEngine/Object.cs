@@ -123,6 +123,8 @@ namespace UnityEngine {
 				on = value;
 				if (this is MonoBehaviour b && b.awoken && Engine.Live(go))
 					Engine.Call(b, value ? "OnEnable" : "OnDisable");
+				if (this is AudioSource a && value && Engine.Live(go))
+					a.Play();
 			}
 		}
 	}
