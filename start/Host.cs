@@ -67,11 +67,12 @@ public static class Host {
 			if (seen == null || !seen.enabled)
 				continue;
 			var texture = (seen as SpriteRenderer)?.sprite?.name ?? seen.sharedMaterial?.mainTexture?.name;
-			var text = g.GetComponent<TextMesh>()?.text;
+			var words = g.GetComponent<TextMesh>();
+			var text = words?.text;
 			var size = Vector3.one;
 			for (var t = g.transform; t != null; t = t.parent)
 				size = Vector3.Scale(size, t.localScale);
-			var colour = g.GetComponent<TextMesh>()?.color ?? new Color(1, 1, 1);
+			var colour = words?.color ?? new Color(1, 1, 1);
 			var speed = g.GetComponent<Animator>()?.speed ?? 1f;
 			Console.WriteLine("  " + g.name + " " + g.transform.position + (texture == null ? "" : " " + texture) + (text == null ? "" : " \"" + text.Replace("\n", " / ") + "\"")
 				+ (size.Equals(Vector3.one) ? "" : " size " + size)

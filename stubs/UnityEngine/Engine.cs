@@ -129,10 +129,11 @@ namespace UnityEngine {
 		}
 
 		static void Starts () {
-			foreach (var g in Live())
+			var live = Live();
+			foreach (var g in live)
 				foreach (var a in g.components.OfType<AudioSource>().Where(a => !a.played && a.enabled))
 					a.Play();
-			foreach (var g in Live())
+			foreach (var g in live)
 				foreach (var b in g.components.OfType<MonoBehaviour>().ToList())
 					if (b.awoken && !b.started && b.enabled && !g.dying) {
 						b.started = true;
