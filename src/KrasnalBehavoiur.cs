@@ -139,8 +139,8 @@ public class KrasnalBehavoiur : MonoBehaviour {
             {
 
                 
-                // The clone replaces the Laser field, so the next shot copies this clone.
-                Laser = Instantiate(Laser) as GameObject;
+                // This local shadows the Laser field, so each shot copies the template.
+                GameObject Laser = Instantiate(this.Laser) as GameObject;
                 Laser.transform.LookAt(transform.position);
                 if (latajacy != true)
                 {

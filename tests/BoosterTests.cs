@@ -98,6 +98,19 @@ public class BoosterTests : Play {
 	}
 
 	[Fact]
+	public void G10_ASecondTapOnTheSameDwarfFiresANewBeam () {
+		StartGame("PlayClassic");
+		var spawner = Quiet();
+		Pick("LaserPickup");
+		Dwarf(spawner.krasnalprefab, 0, 20);
+		Host.Tap("Krasnal(Clone)");
+		Host.Tap("Krasnal(Clone)");
+		var beams = Engine.Live().Where(g => g.name.StartsWith("Laser")).ToList();
+		Assert.Equal(new[] { "Laser(Clone)", "Laser(Clone)" }, beams.Select(b => b.name));
+		Assert.True(beams[1].transform.position.z < beams[0].transform.position.z);
+	}
+
+	[Fact]
 	public void G11_ASwipeHitsEachDwarfUnderItAndTheTrailFollows () {
 		StartGame("PlayClassic");
 		var spawner = Quiet();
