@@ -11,6 +11,7 @@ public class Spawner : MonoBehaviour {
     public GameObject krasnalprefab, krasnalprefab2, grubykrasnal, latajacykrasnal, WybuchajacyKrasnal;
     public Transform spawnerTransform;
     private float time;
+    private float sinceSpawn;
 
     public bool kontrolaspawnu;
     public bool[] ktory;
@@ -121,6 +122,7 @@ public class Spawner : MonoBehaviour {
 
     private void Cor()
     {
+        sinceSpawn = 0;
         StartCoroutine("Spawn");
 
     }
@@ -131,11 +133,12 @@ public class Spawner : MonoBehaviour {
         {
             // Time.deltaTime equals the fixed step inside FixedUpdate.
             time = time + Time.deltaTime;
+            sinceSpawn = sinceSpawn + Time.deltaTime;
             if (time >= 1)
             {
                 time = 0;
                 // Restarted each second so the interval follows the current GameTime; the next
-                // spawn call comes 0.5 s later.
+                // spawn call comes one current interval after the last one.
                 CancelInvoke("Cor");
 
 
@@ -143,12 +146,12 @@ public class Spawner : MonoBehaviour {
                 {
                     // The interval is 24/(GameTime+15): 1.6 s at start and 0.4 s at 45 s. Each
                     // call still waits another 0.5 to 2 s.
-                    InvokeRepeating("Cor", 0.5f, (2f / ((GameScript.GameTime + 15) / 12)));
+                    InvokeRepeating("Cor", Mathf.Max(0f, 2f / ((GameScript.GameTime + 15) / 12) - sinceSpawn), (2f / ((GameScript.GameTime + 15) / 12)));
                 }
                 if (GameScript.TimeMode)
                 {
                     // The interval is 16/(GameTime+30): about 0.53 s at start and 0.16 s at 70 s.
-                    InvokeRepeating("Cor", 0.5f, (2f / ((GameScript.GameTime + 30) / 8)));
+                    InvokeRepeating("Cor", Mathf.Max(0f, 2f / ((GameScript.GameTime + 30) / 8) - sinceSpawn), (2f / ((GameScript.GameTime + 30) / 8)));
                 }
             }
         }

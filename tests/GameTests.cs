@@ -22,6 +22,8 @@ public class GameTests : Play {
 		Assert.All(spawned, s => Assert.InRange(s.place.z, 29.9f, 30f));
 		Assert.All(spawned.Where(s => s.kind.StartsWith("Latajacy")), s => Assert.Equal(5f, s.place.y, 3));
 		Assert.True(spawned.Count(s => s.at < 30) < spawned.Count(s => s.at >= 90));
+		// One spawn call each 24 / (GameTime + 15) s: about 37 in the first 30 s.
+		Assert.InRange(spawned.Count(s => s.at < 30), 32, 40);
 		Assert.All(spawned.Where(s => s.at < 3), s => Assert.Equal("Krasnal(Clone)", s.kind));
 		Assert.Equal(5, spawned.Select(s => s.kind).Distinct().Count());
 		Assert.True(spawned.Where(s => s.at < 100).Select(s => s.shirt.sprite.name).Distinct().Count() > 1);
