@@ -162,7 +162,9 @@ public class KrasnalBehavoiur : MonoBehaviour {
                 life--;
 
 
-                if (life <= 0)
+                // Only the hit that takes the last life kills: a dwarf hit again before it is
+                // removed at the end of the frame does not die twice.
+                if (life == 0)
                 {
 
                     Dead();
@@ -182,7 +184,8 @@ public class KrasnalBehavoiur : MonoBehaviour {
         life = life - i;
        
 
-        if (life <= 0)
+        // As in HitDwarf(), only the hit that takes the last life kills.
+        if (life <= 0 && life + i > 0)
         {
 
             Dead();

@@ -124,6 +124,10 @@ public class BoosterTests : Play {
 		Assert.Equal(3, PlayerPrefs.GetInt("Zabici_Booster_Swipe"));
 		Assert.Equal(7f, Find("Trail").transform.position.x, 3);
 		Assert.Equal(-9f, Find("Trail").transform.position.z, 3);
+		Dwarf(spawner.krasnalprefab, 0, 10);
+		Host.Tap("Krasnal(Clone)");
+		Assert.Equal(4, PlayerPrefs.GetInt("Zabici_Booster_Swipe"));
+		Assert.Equal("Score: 4", Text("ScoreText"));
 	}
 
 	[Fact]

@@ -91,6 +91,12 @@ public class GameTests : Play {
 		Assert.Equal(1, PlayerPrefs.GetInt("Zabici_Gornicy"));
 		Assert.Equal("Score: 6", Text("ScoreText"));
 		Assert.Equal(0, PlayerPrefs.GetInt("KABOOM!"));
+		// A dwarf in reach of two miners going off together dies once.
+		Dwarf(spawner.krasnalprefab2, 3, 20);
+		Dwarf(spawner.WybuchajacyKrasnal, 0, 20);
+		Dwarf(spawner.WybuchajacyKrasnal, 1, 22);
+		Host.Tap("WybuchajacyKrasnal(Clone)");
+		Assert.Equal("Score: 15", Text("ScoreText"));
 	}
 
 	[Fact]
