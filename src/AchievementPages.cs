@@ -61,7 +61,7 @@ public class AchievementPages : MonoBehaviour {
 		// Each page holds eight achievements; the first on page 2 is index 8.
 		int z = (page - 1) * 8;
 
-		Opis.GetComponent<TextMesh> ().text = PlayerPrefsScript.PLAYER_PREFS_ACHIEVEMENT [z].ToString () + "\n" + PlayerPrefsScript.ACHIEVEMENTS_DESCRIPTION [z];
+		Opis.GetComponent<TextMesh> ().text = PlayerPrefsScript.PLAYER_PREFS_ACHIEVEMENT [z] + "\n" + PlayerPrefsScript.ACHIEVEMENTS_DESCRIPTION [z];
 
 		Glow.transform.position = new Vector3 (pierwszy.transform.position.x, pierwszy.transform.position.y, Glow.transform.position.z);
 

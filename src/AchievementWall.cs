@@ -45,7 +45,7 @@ public class AchievementWall : MonoBehaviour {
 		// start.
 		if (pierwszy == true) { //jeżeli jest pierwszym elementem w Achiev List 
 
-						Opis.GetComponent<TextMesh> ().text = PlayerPrefsScript.PLAYER_PREFS_ACHIEVEMENT [AchievID].ToString () + "\n" + PlayerPrefsScript.ACHIEVEMENTS_DESCRIPTION [AchievID];
+						Opis.GetComponent<TextMesh> ().text = PlayerPrefsScript.PLAYER_PREFS_ACHIEVEMENT [AchievID] + "\n" + PlayerPrefsScript.ACHIEVEMENTS_DESCRIPTION [AchievID];
 
 
 
@@ -102,7 +102,7 @@ public class AchievementWall : MonoBehaviour {
 
 	void OnMouseDown()
 	{
-		Opis.GetComponent<TextMesh> ().text = PlayerPrefsScript.PLAYER_PREFS_ACHIEVEMENT [AchievID].ToString () + "\n" + PlayerPrefsScript.ACHIEVEMENTS_DESCRIPTION [AchievID];
+		Opis.GetComponent<TextMesh> ().text = PlayerPrefsScript.PLAYER_PREFS_ACHIEVEMENT [AchievID] + "\n" + PlayerPrefsScript.ACHIEVEMENTS_DESCRIPTION [AchievID];
 
 		// Progress lines are added only while the achievement is locked; an unlocked one shows
 		// just its name and description.

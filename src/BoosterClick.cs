@@ -45,7 +45,7 @@ public class BoosterClick : MonoBehaviour {
 
 
 			// Any booster pick restarts the shared bar and removes the pickup.
-			SoundPlayer.sound.GetComponent<AudioSource> ().GetComponent<AudioSource> ().PlayOneShot (BoosterSound);
+			SoundPlayer.sound.GetComponent<AudioSource> ().PlayOneShot (BoosterSound);
 
 			GUIBoosterManager.StartBar ();
 

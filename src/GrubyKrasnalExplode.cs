@@ -13,17 +13,17 @@ public class GrubyKrasnalExplode : MonoBehaviour {
 	/// </summary>
 	public void Explode () {
 
-        GameObject small1 = Instantiate(Small1) as GameObject;
+        GameObject small1 = Instantiate(Small1);
 
         small1.transform.position = this.transform.position;
         small1.transform.Translate(0, 0, 0);
 
-        GameObject small2 = Instantiate(Small2) as GameObject;
+        GameObject small2 = Instantiate(Small2);
 
         small2.transform.position = this.transform.position;
         small2.transform.Translate(0, 0.4f, 0);
 
-        GameObject small3 = Instantiate(Small3) as GameObject;
+        GameObject small3 = Instantiate(Small3);
 
         small3.transform.position = this.transform.position;
         small3.transform.Translate(0, 0.8f, 0);

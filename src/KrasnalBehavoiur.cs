@@ -140,7 +140,7 @@ public class KrasnalBehavoiur : MonoBehaviour {
 
                 
                 // This local shadows the Laser field, so each shot copies the template.
-                GameObject Laser = Instantiate(this.Laser) as GameObject;
+                GameObject Laser = Instantiate(this.Laser);
                 Laser.transform.LookAt(transform.position);
                 if (latajacy != true)
                 {
@@ -260,7 +260,7 @@ public class KrasnalBehavoiur : MonoBehaviour {
                 {
                     int temp = Random.Range(0,BloodSplashes.Length);
 
-                    GameObject Blood = Instantiate(BloodSplashes[temp]) as GameObject;
+                    GameObject Blood = Instantiate(BloodSplashes[temp]);
 
                     Blood.transform.position = new Vector3(transform.position.x,0.003f,transform.position.z);
                     Blood.transform.rotation = Quaternion.Euler(90, Random.Range(0,360) , 0);

@@ -8,7 +8,7 @@ public class PrzesuniecieGUI : MonoBehaviour
 	void Start () 
 	{
 		// Aspect ratio of width over height, used to push elements right on wider screens.
-		float i = (float) Screen.width / (float) Screen.height;
+		float i = (float) Screen.width / Screen.height;
 	
 		// The offset is zero at 1:1. At 4:3 it is 3·1.333−3 = 1.0; at 16:9 it is 3·1.778−3 ≈ 2.33
 		// world units.

@@ -36,7 +36,7 @@ public class ScoreChange : MonoBehaviour {
 
     public void SetScore()
     {
-        GUIScore.text = ("Score: " + score).ToString();
+        GUIScore.text = "Score: " + score;
     }
 
     public void SubstractLives()
@@ -46,7 +46,7 @@ public class ScoreChange : MonoBehaviour {
 
     public void SetLives()
     {
-        GUILife.text = ("L: " + lives).ToString();
+        GUILife.text = "L: " + lives;
 
         // Greys out life icons from index lives upward, e.g. lives 1 greys icons 1 and 2 of three.
         // Nothing here restores them.
@@ -71,7 +71,7 @@ public class ScoreChange : MonoBehaviour {
     public void SetLives(int k)
     {
 
-        GUILife.text = ("L: " + lives).ToString();
+        GUILife.text = "L: " + lives;
 
         for (int i = 0; i < LivesObjects.Length; i++)
         {
@@ -114,9 +114,9 @@ public class ScoreChange : MonoBehaviour {
             
             HighScore = PlayerPrefs.GetInt(PlayerPrefsScript.PLAYER_PREFS_HIGHSCORE, 0);
 
-            GUIScore.text = ("Score: " + score).ToString();
-            GUILife.text = ("L: " + lives).ToString();
-            GUIBest.text = ("Best Score: " + HighScore).ToString();
+            GUIScore.text = "Score: " + score;
+            GUILife.text = "L: " + lives;
+            GUIBest.text = "Best Score: " + HighScore;
             for (int i = 0; i < LivesObjects.Length; i++)
             {
                 LivesObjects[i].GetComponent<Renderer>().material.mainTexture = life;

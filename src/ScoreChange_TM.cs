@@ -33,7 +33,7 @@ public class ScoreChange_TM : MonoBehaviour
 
     public void SetScore()
     {
-        GUIScore.text = ("Score: " + score).ToString();
+        GUIScore.text = "Score: " + score;
 
         // One threshold per call: e.g. going from 90 to 250 adds 5 s and moves the next threshold
         // to 200.
@@ -79,9 +79,9 @@ public class ScoreChange_TM : MonoBehaviour
         {
             HighScore = PlayerPrefs.GetInt(PlayerPrefsScript.PLAYER_PREFS_HIGHSCORE_TM, 0);
 
-            GUIScore.text = ("Score: " + score).ToString();
-            GUILife.text = ("L: " + lives).ToString();
-            GUIBest.text = ("Best Score: " + HighScore).ToString();
+            GUIScore.text = "Score: " + score;
+            GUILife.text = "L: " + lives;
+            GUIBest.text = "Best Score: " + HighScore;
             time = startingTime - GameScript.GameTime;
 
             timespan = System.TimeSpan.FromSeconds(time);

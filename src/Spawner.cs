@@ -33,7 +33,7 @@ public class Spawner : MonoBehaviour {
         // ktory needs at least three entries.
         if (kontrolaspawnu == true)
         {
-            krasnal = Instantiate(obiekt) as GameObject;
+            krasnal = Instantiate(obiekt);
 
             krasnal.transform.position = new Vector3(transform.position.x, krasnal.transform.position.y, transform.position.z);
             if (ktory[0] == true)
@@ -53,7 +53,7 @@ public class Spawner : MonoBehaviour {
         }
         if (t > Time.timeSinceLevelLoad)
         {
-            krasnal = Instantiate(krasnalprefab) as GameObject;
+            krasnal = Instantiate(krasnalprefab);
 
 
         }
@@ -65,14 +65,14 @@ public class Spawner : MonoBehaviour {
 
             if (a > 60)
             {
-                krasnal = Instantiate(krasnalprefab2) as GameObject;
+                krasnal = Instantiate(krasnalprefab2);
 
             }
             else
             {
                 if (a > 40)
                 {
-                    krasnal = Instantiate(grubykrasnal) as GameObject;
+                    krasnal = Instantiate(grubykrasnal);
                     gruby = true;
 
                 }
@@ -80,12 +80,12 @@ public class Spawner : MonoBehaviour {
                 {
                     if (a > 15)
                     {
-                        krasnal = Instantiate(latajacykrasnal) as GameObject;
+                        krasnal = Instantiate(latajacykrasnal);
                         latajacy = true;
                     }
                     else
                     {
-                        krasnal = Instantiate(WybuchajacyKrasnal) as GameObject;
+                        krasnal = Instantiate(WybuchajacyKrasnal);
                     }
 
                 }

@@ -9,7 +9,7 @@ public class WybuchajacyExplode : MonoBehaviour {
     {
          
 
-        GameObject wybuch = Instantiate(FX_wybuch) as GameObject;
+        GameObject wybuch = Instantiate(FX_wybuch);
 
         // The effect is placed at ground height.
         wybuch.transform.position = new Vector3(transform.position.x, 0, transform.position.z);
