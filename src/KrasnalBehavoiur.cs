@@ -258,9 +258,7 @@ public class KrasnalBehavoiur : MonoBehaviour {
                 // 0.003, just above the ground, with a random yaw.
                 if (PlayerPrefs.GetInt(PlayerPrefsScript.PLAYER_PREFS_GRAPHICS) == 0)
                 {
-                    int temp = Random.Range(0,BloodSplashes.Length);
-
-                    GameObject Blood = Instantiate(BloodSplashes[temp]);
+                    GameObject Blood = Instantiate(BloodSplashes[Random.Range(0,BloodSplashes.Length)]);
 
                     Blood.transform.position = new Vector3(transform.position.x,0.003f,transform.position.z);
                     Blood.transform.rotation = Quaternion.Euler(90, Random.Range(0,360) , 0);

@@ -18,17 +18,12 @@ public class KrasnalLookRandomize : MonoBehaviour {
 	void Start () {
         int a = Random.Range(0, Koszulki.Length);
 
-        SpriteRenderer Ko = koszulka.GetComponent<SpriteRenderer>();
-        SpriteRenderer RL = rekawL.GetComponent<SpriteRenderer>();
-        SpriteRenderer RP = rekawP.GetComponent<SpriteRenderer>();
-        SpriteRenderer T = twarz.GetComponent<SpriteRenderer>();
-
-        Ko.sprite = Koszulki[a];
-        RL.sprite = Rekawy[a];
-        RP.sprite = Rekawy[a];
+        koszulka.GetComponent<SpriteRenderer>().sprite = Koszulki[a];
+        rekawL.GetComponent<SpriteRenderer>().sprite = Rekawy[a];
+        rekawP.GetComponent<SpriteRenderer>().sprite = Rekawy[a];
 
         int b = Random.Range(0, Twarze.Length);
-        T.sprite = Twarze[b];
+        twarz.GetComponent<SpriteRenderer>().sprite = Twarze[b];
     }
 	
 	

@@ -246,11 +246,7 @@ public class PlayerPrefsScript : MonoBehaviour
 	/// </summary>
 	public static void Scenery_0()
 	{
-		int Licznik;
-
-		Licznik = 0;
-
-		Licznik = PlayerPrefs.GetInt(PLAYER_PREFS_SCENERY_0);
+		int Licznik = PlayerPrefs.GetInt(PLAYER_PREFS_SCENERY_0);
 
 		Licznik++;
 
@@ -259,11 +255,7 @@ public class PlayerPrefsScript : MonoBehaviour
 
 	public static void Scenery_1()
 	{
-		int Licznik;
-		
-		Licznik = 0;
-		
-		Licznik = PlayerPrefs.GetInt(PLAYER_PREFS_SCENERY_1);
+		int Licznik = PlayerPrefs.GetInt(PLAYER_PREFS_SCENERY_1);
 		
 		Licznik++;
 		
@@ -272,11 +264,7 @@ public class PlayerPrefsScript : MonoBehaviour
 
 	public static void Scenery_2()
 	{
-		int Licznik;
-		
-		Licznik = 0;
-		
-		Licznik = PlayerPrefs.GetInt(PLAYER_PREFS_SCENERY_2);
+		int Licznik = PlayerPrefs.GetInt(PLAYER_PREFS_SCENERY_2);
 		
 		Licznik++;
 		
@@ -285,11 +273,7 @@ public class PlayerPrefsScript : MonoBehaviour
 
 	public static void Scenery_3()
 	{
-		int Licznik;
-		
-		Licznik = 0;
-		
-		Licznik = PlayerPrefs.GetInt(PLAYER_PREFS_SCENERY_3);
+		int Licznik = PlayerPrefs.GetInt(PLAYER_PREFS_SCENERY_3);
 		
 		Licznik++;
 		
@@ -298,11 +282,7 @@ public class PlayerPrefsScript : MonoBehaviour
 
 	public static void Scenery_4()
 	{
-		int Licznik;
-		
-		Licznik = 0;
-		
-		Licznik = PlayerPrefs.GetInt(PLAYER_PREFS_SCENERY_4);
+		int Licznik = PlayerPrefs.GetInt(PLAYER_PREFS_SCENERY_4);
 		
 		Licznik++;
 		
@@ -311,11 +291,7 @@ public class PlayerPrefsScript : MonoBehaviour
 
 	public static void Scenery_5()
 	{
-		int Licznik;
-		
-		Licznik = 0;
-		
-		Licznik = PlayerPrefs.GetInt(PLAYER_PREFS_SCENERY_5);
+		int Licznik = PlayerPrefs.GetInt(PLAYER_PREFS_SCENERY_5);
 		
 		Licznik++;
 		
