@@ -59,24 +59,24 @@ public class AchievementPages : MonoBehaviour {
 		Pages [page-1].SetActive (true);
 
 		// Each page holds eight achievements; the first on page 2 is index 8.
-		int z = (page - 1) * 8;
+		int first = (page - 1) * 8;
 
-		Opis.GetComponent<TextMesh> ().text = PlayerPrefsScript.PLAYER_PREFS_ACHIEVEMENT [z] + "\n" + PlayerPrefsScript.ACHIEVEMENTS_DESCRIPTION [z];
+		Opis.GetComponent<TextMesh> ().text = PlayerPrefsScript.PLAYER_PREFS_ACHIEVEMENT [first] + "\n" + PlayerPrefsScript.ACHIEVEMENTS_DESCRIPTION [first];
 
 		Glow.transform.position = new Vector3 (pierwszy.transform.position.x, pierwszy.transform.position.y, Glow.transform.position.z);
 
 
 		// Progress is shown only for a still locked first achievement of pages 2 to 4, with fixed
 		// targets 100, 100 and 500.
-		if (PlayerPrefs.GetInt (PlayerPrefsScript.PLAYER_PREFS_ACHIEVEMENT [z]) == 0) 
+		if (PlayerPrefs.GetInt (PlayerPrefsScript.PLAYER_PREFS_ACHIEVEMENT [first]) == 0) 
 		{
-						if (z == 8)
+						if (first == 8)
 								Opis.GetComponent<TextMesh> ().text += "\n(" + PlayerPrefs.GetInt (PlayerPrefsScript.PLAYER_PREFS_HIGHSCORE) + "/100)";
 				
-						if (z == 16)
+						if (first == 16)
 								Opis.GetComponent<TextMesh> ().text += "\n(" + PlayerPrefs.GetInt (PlayerPrefsScript.PLAYER_PREFS_ZABICI_LATAJACY) + "/100)";
 				
-						if (z == 24)
+						if (first == 24)
 							Opis.GetComponent<TextMesh> ().text += "\n(" + PlayerPrefs.GetInt (PlayerPrefsScript.PLAYER_PREFS_ZABICI_BOOSTER_LOD) + "/500)";
 
 				}

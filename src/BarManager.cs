@@ -59,11 +59,11 @@ public class BarManager : MonoBehaviour {
 				{
 					// Freeze lasts 6 seconds, other boosters 10, so the bar shrinks from max to
 					// zero. Example: max 2, 3 s left on freeze gives width 1.
-					Bar.transform.localScale = new Vector3(max*(SwipeDetector.TimeLeft-GameScript.GameTime)/6f, Bar.transform.localScale.y, 1);
+					Bar.transform.localScale = new Vector3(max*(SwipeDetector.EndTime-GameScript.GameTime)/6f, Bar.transform.localScale.y, 1);
 				}
 				else
 				{
-					Bar.transform.localScale = new Vector3(max*(SwipeDetector.TimeLeft-GameScript.GameTime)/10f, Bar.transform.localScale.y, 1);
+					Bar.transform.localScale = new Vector3(max*(SwipeDetector.EndTime-GameScript.GameTime)/10f, Bar.transform.localScale.y, 1);
 				}
 			}
 			else

@@ -25,20 +25,20 @@ public class BoosterClick : MonoBehaviour {
 				BoosterLaser = false;
 
 				// A swipe and a laser exclude each other; freeze can run alongside either.
-				SwipeDetector.TimeLeft = GameScript.GameTime + 10.0f;
+				SwipeDetector.EndTime = GameScript.GameTime + 10.0f;
 
 			} else if (IsThisLaser == true) {
 				BoosterLaser = true;
 				BoosterSwipe = false;
 
-				SwipeDetector.TimeLeft = GameScript.GameTime + 10.0f;
+				SwipeDetector.EndTime = GameScript.GameTime + 10.0f;
 
 			} else if (IsThisFreeze == true) {
 				BoosterFreeze = true;
 
 				// Freeze lasts 6 seconds against 10 for the others, all counted on
 				// GameScript.GameTime.
-				SwipeDetector.TimeLeft = GameScript.GameTime + 6.0f;
+				SwipeDetector.EndTime = GameScript.GameTime + 6.0f;
 
 			}
 

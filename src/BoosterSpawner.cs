@@ -13,8 +13,8 @@ public class BoosterSpawner : MonoBehaviour {
 	public float SpawnChance;
 	public GameObject[] ChosenPlaces;
 
-	int i;
-	int a;
+	int place;
+	int kind;
 	// Use this for initialization
 	void Start () {
 
@@ -44,17 +44,17 @@ public class BoosterSpawner : MonoBehaviour {
 
 			SpawnChance = 0;
 			// ChosenPlaces must not be empty or indexing fails.
-			i =  Random.Range(0,ChosenPlaces.Length);
+			place =  Random.Range(0,ChosenPlaces.Length);
 			var Glow = Instantiate (GlowTemplate);
-			Glow.transform.position = ChosenPlaces [i].transform.position;
+			Glow.transform.position = ChosenPlaces [place].transform.position;
 
 			// The glow marks the spot 4 seconds before the booster appears and lingers 1 second
 			// after.
 			yield return new WaitForSeconds (4f); 
 			
 			// Integer Random.Range excludes the upper bound, giving 0, 1 or 2 with equal chance.
-			a = Random.Range(0,3);
-			switch(a)
+			kind = Random.Range(0,3);
+			switch(kind)
 			{
 			case 0:
 				

@@ -69,10 +69,9 @@ public class KrasnalBehavoiur : MonoBehaviour {
             if (transform.position.z < ZRotation)
             {
                 Quaternion rotation = Quaternion.LookRotation(transform.position - cel.transform.position);
-                // This local shadows the speed field. The turn blend is capped at 1, e.g. 4.5 *
-                // 0.02 s gives 0.09 per step.
-                float speed = Mathf.Min(4.5f * Time.deltaTime, 1);
-                transform.rotation = Quaternion.Lerp(transform.rotation, rotation, speed);
+                // The turn blend is capped at 1, e.g. 4.5 * 0.02 s gives 0.09 per step.
+                float turn = Mathf.Min(4.5f * Time.deltaTime, 1);
+                transform.rotation = Quaternion.Lerp(transform.rotation, rotation, turn);
             }
 
             // Reaching the target's z costs a life in classic mode or 5 seconds in timed mode, and
@@ -139,14 +138,14 @@ public class KrasnalBehavoiur : MonoBehaviour {
             {
 
                 
-                // This local shadows the Laser field, so each shot copies the template.
-                GameObject Laser = Instantiate(this.Laser);
-                Laser.transform.LookAt(transform.position);
+                // Each shot copies the Laser template.
+                GameObject shot = Instantiate(Laser);
+                shot.transform.LookAt(transform.position);
                 if (latajacy != true)
                 {
                     // Ground enemies keep only the laser's yaw so it stays level; flying enemies
                     // keep the pitch.
-                    Laser.transform.eulerAngles = new Vector3(0.0f, Laser.transform.rotation.eulerAngles.y, 0.0f);
+                    shot.transform.eulerAngles = new Vector3(0.0f, shot.transform.rotation.eulerAngles.y, 0.0f);
                 }
                 
                 

@@ -4,7 +4,7 @@ public class LaserBooster : MonoBehaviour {
 
 	public float speed;
 	public float lifetime;
-	int i;
+	int hits;
 	void Awake()
 	{
 		// Sound is turned on only when the stored sound setting equals 1.
@@ -41,16 +41,16 @@ public class LaserBooster : MonoBehaviour {
 				{
 				contact.otherCollider.gameObject.GetComponent<KrasnalBehavoiur>().HitDwarf(10);
 					contact.otherCollider.gameObject.GetComponent<KrasnalBehavoiur>().trafionylaserem = true;
-					// i counts dwarves hit by this beam; 3, 5 and 7 hits award achievements 21, 22
+					// hits counts dwarves hit by this beam; 3, 5 and 7 hits award achievements 21, 22
 					// and 23.
-					i++;
-					if(i >= 3)
+					hits++;
+					if(hits >= 3)
 					PlayerPrefsScript.Achievement(21);
 
-					if(i >= 5)
+					if(hits >= 5)
 						PlayerPrefsScript.Achievement(22);
 
-					if(i >= 7)
+					if(hits >= 7)
 						PlayerPrefsScript.Achievement(23);
 
 				}

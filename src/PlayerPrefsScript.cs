@@ -152,7 +152,7 @@ public class PlayerPrefsScript : MonoBehaviour
 	/// Static handle to the object carrying AchievementsList, so static code can reach it. It is
 	/// null until Start runs.
 	/// </summary>
-	public static GameObject kabanos;
+	public static GameObject AchievementView;
 
 	// Use this for initialization
 	void Start () 
@@ -177,7 +177,7 @@ public class PlayerPrefsScript : MonoBehaviour
 		PlayerPrefsScript.ZABICI_BOOSTER_LASER_INT = PlayerPrefs.GetInt (PLAYER_PREFS_ZABICI_BOOSTER_LASER);
 		PlayerPrefsScript.ZABICI_BOOSTER_SWIPE_INT = PlayerPrefs.GetInt (PLAYER_PREFS_ZABICI_BOOSTER_SWIPE);
 
-		PlayerPrefsScript.kabanos = kabanosy;
+		PlayerPrefsScript.AchievementView = kabanosy;
 
 	}
 
@@ -190,7 +190,7 @@ public class PlayerPrefsScript : MonoBehaviour
 			if( PlayerPrefs.GetInt( PLAYER_PREFS_ACHIEVEMENT[AchievNumber]) == 0)
 			{
 					PlayerPrefs.SetInt( PLAYER_PREFS_ACHIEVEMENT[AchievNumber], 1);
-					kabanos.GetComponent<AchievementsList>().Unlock(AchievNumber); //AchievementsList
+					AchievementView.GetComponent<AchievementsList>().Unlock(AchievNumber); //AchievementsList
 
 			}
 	}

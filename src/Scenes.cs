@@ -14,9 +14,9 @@ public class Scenes : MonoBehaviour {
 
         // The stored index picks both skybox and scenery, so it must be valid for both arrays. It
         // defaults to 0.
-        int temp = PlayerPrefs.GetInt(PlayerPrefsScript.PLAYER_PREFS_SCENERY);
-        RenderSettings.skybox = skybox[temp];
-        Scenerie[temp].SetActive(true);
+        int scenery = PlayerPrefs.GetInt(PlayerPrefsScript.PLAYER_PREFS_SCENERY);
+        RenderSettings.skybox = skybox[scenery];
+        Scenerie[scenery].SetActive(true);
 
 
     }

@@ -23,9 +23,9 @@ public class Spawner : MonoBehaviour {
     {
         float randomWait = Random.Range(0.5f, 2f);
         yield return new WaitForSeconds(randomWait);
-        // t is a threshold from 0 to 400 s. Before it passes, only the first basic kind spawns,
+        // threshold is a time from 0 to 400 s. Before it passes, only the first basic kind spawns,
         // e.g. 75% basic at 100 s and none after 400 s.
-        float t = Random.Range(0f, 400f);
+        float threshold = Random.Range(0f, 400f);
         bool latajacy = false;
         bool gruby = false;
         GameObject krasnal;
@@ -51,7 +51,7 @@ public class Spawner : MonoBehaviour {
             }
 
         }
-        if (t > Time.timeSinceLevelLoad)
+        if (threshold > Time.timeSinceLevelLoad)
         {
             krasnal = Instantiate(krasnalprefab);
 
@@ -61,16 +61,16 @@ public class Spawner : MonoBehaviour {
         {
             // Rolls above 60 give the second basic kind (40%), 40 to 60 fat (20%), 15 to 40 flying
             // (25%), and below 15 exploding (15%).
-            float a = Random.Range(0f, 100f);
+            float roll = Random.Range(0f, 100f);
 
-            if (a > 60)
+            if (roll > 60)
             {
                 krasnal = Instantiate(krasnalprefab2);
 
             }
             else
             {
-                if (a > 40)
+                if (roll > 40)
                 {
                     krasnal = Instantiate(grubykrasnal);
                     gruby = true;
@@ -78,7 +78,7 @@ public class Spawner : MonoBehaviour {
                 }
                 else
                 {
-                    if (a > 15)
+                    if (roll > 15)
                     {
                         krasnal = Instantiate(latajacykrasnal);
                         latajacy = true;

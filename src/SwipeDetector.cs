@@ -17,7 +17,7 @@ public class SwipeDetector : MonoBehaviour
 
     public static int InputCount = 0;
     public static int HitCount = 0;
-    public static float TimeLeft = 0;
+    public static float EndTime = 0;
 
     void Start()
     {
@@ -35,13 +35,13 @@ public class SwipeDetector : MonoBehaviour
     void FixedUpdate()
     {
 
-        // TimeLeft is the GameTime at which boosters expire, and all three are cleared together.
-        if (TimeLeft < GameScript.GameTime)
+        // EndTime is the GameTime at which boosters expire, and all three are cleared together.
+        if (EndTime < GameScript.GameTime)
         {
             if (BoosterClick.BoosterLaser || BoosterClick.BoosterSwipe || BoosterClick.BoosterFreeze)
             {
 
-                TimeLeft = 0;
+                EndTime = 0;
 
                 BoosterClick.BoosterLaser = false;
                 BoosterClick.BoosterSwipe = false;

@@ -3,7 +3,7 @@ using UnityEngine;
 public class WybuchajacyExplode : MonoBehaviour {
 
     public GameObject FX_wybuch;
-    int i = 0;
+    int hits = 0;
 
     public void Explosion()
     {
@@ -19,15 +19,15 @@ public class WybuchajacyExplode : MonoBehaviour {
         {
             
             // Each enemy within 6 units takes 10 damage, including this one. More than five hits
-            // grants achievement 14. i keeps counting across calls.
+            // grants achievement 14. hits keeps counting across calls.
             if (Vector3.Distance(item.transform.position, transform.position) < 6)
             {
                 item.GetComponent<KrasnalBehavoiur>().HitDwarf(10);
-                i++;
+                hits++;
             }
         }
 
-        if (i >5)
+        if (hits >5)
         {
             PlayerPrefsScript.Achievement(14);
         }
