@@ -14,7 +14,7 @@ public class BoosterTests : Play {
 	}
 
 	[Fact]
-	public void G8_AGlowMarksAPlaceThenTheBoosterComesAndGoes () {
+	public void AGlowMarksAPlaceThenTheBoosterComesAndGoes () {
 		StartGame("PlayClassic");
 		Quiet();
 		var places = Find("BoosterSpawner").GetComponent<BoosterSpawner>().ChosenPlaces.Select(p => p.transform.position).ToList();
@@ -38,7 +38,7 @@ public class BoosterTests : Play {
 	}
 
 	[Fact]
-	public void G9_PickingABoosterSoundsAndRunsTheBarForTenSeconds () {
+	public void PickingABoosterSoundsAndRunsTheBarForTenSeconds () {
 		StartGame("PlayClassic");
 		Quiet();
 		Pick("LaserPickup");
@@ -62,7 +62,7 @@ public class BoosterTests : Play {
 	}
 
 	[Fact]
-	public void G10_ABeamFliesAtTheTappedDwarfAndKillsTheDwarfsBehindIt () {
+	public void ABeamFliesAtTheTappedDwarfAndKillsTheDwarfsBehindIt () {
 		StartGame("PlayClassic");
 		var spawner = Quiet();
 		Pick("LaserPickup");
@@ -81,7 +81,7 @@ public class BoosterTests : Play {
 	}
 
 	[Fact]
-	public void G10_ABeamHitsEachDwarfOnce () {
+	public void ABeamHitsEachDwarfOnce () {
 		StartGame("PlayClassic");
 		var spawner = Quiet();
 		Pick("LaserPickup");
@@ -98,7 +98,7 @@ public class BoosterTests : Play {
 	}
 
 	[Fact]
-	public void G10_ASecondTapOnTheSameDwarfFiresANewBeam () {
+	public void ASecondTapOnTheSameDwarfFiresANewBeam () {
 		StartGame("PlayClassic");
 		var spawner = Quiet();
 		Pick("LaserPickup");
@@ -111,7 +111,7 @@ public class BoosterTests : Play {
 	}
 
 	[Fact]
-	public void G11_ASwipeHitsEachDwarfUnderItAndTheTrailFollows () {
+	public void ASwipeHitsEachDwarfUnderItAndTheTrailFollows () {
 		StartGame("PlayClassic");
 		var spawner = Quiet();
 		Pick("SwipePickup");
@@ -131,7 +131,7 @@ public class BoosterTests : Play {
 	}
 
 	[Fact]
-	public void G12_FreezeStopsDwarfsAndSpawnsForSixSeconds () {
+	public void FreezeStopsDwarfsAndSpawnsForSixSeconds () {
 		StartGame("PlayClassic");
 		Engine.Run(3);
 		Pick("FreezePickup");

@@ -8,7 +8,7 @@ public class GameTests : Play {
 	static readonly string[] Kinds = { "Krasnal(Clone)", "SilnyKrasnal(Clone)", "GrubyKrasnal(Clone)", "LatajacyKrasnal(Clone)", "WybuchajacyKrasnal(Clone)" };
 
 	[Fact]
-	public void G1_DwarfsSpawnAcrossTheSpawnerMoreOftenAndMixed () {
+	public void DwarfsSpawnAcrossTheSpawnerMoreOftenAndMixed () {
 		StartGame("PlayClassic");
 		ScoreChange.GUINumbers.lives = 100000;
 		var seen = new HashSet<GameObject>();
@@ -30,7 +30,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G2_ADwarfReachingTheTargetCostsALife () {
+	public void ADwarfReachingTheTargetCostsALife () {
 		StartGame("PlayClassic");
 		var spawner = Quiet();
 		Dwarf(spawner.krasnalprefab, 0, -1.95f);
@@ -41,7 +41,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G3_TappingADwarfToDeathScoresSplashesAndCounts () {
+	public void TappingADwarfToDeathScoresSplashesAndCounts () {
 		StartGame("PlayClassic");
 		var spawner = Quiet();
 		Dwarf(spawner.krasnalprefab2, 0, 10);
@@ -57,7 +57,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G4_AFatDwarfThrowsThreeSmallOnesThatLandAndWalk () {
+	public void AFatDwarfThrowsThreeSmallOnesThatLandAndWalk () {
 		StartGame("PlayClassic");
 		var spawner = Quiet();
 		Dwarf(spawner.grubykrasnal, 0, 10);
@@ -78,7 +78,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G5_AMinerExplodesOnDwarfsWithinSixUnits () {
+	public void AMinerExplodesOnDwarfsWithinSixUnits () {
 		StartGame("PlayClassic");
 		var spawner = Quiet();
 		var near = Dwarf(spawner.krasnalprefab2, 3, 10);
@@ -100,7 +100,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G5_MoreThanFiveKilledByOneMinerUnlocksKaboom () {
+	public void MoreThanFiveKilledByOneMinerUnlocksKaboom () {
 		StartGame("PlayClassic");
 		var spawner = Quiet();
 		for (int i = 0; i < 5; i++)
@@ -120,7 +120,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G6_LosingTheLastLifeEndsTheGame () {
+	public void LosingTheLastLifeEndsTheGame () {
 		PlayerPrefs.SetInt("HighScore", 0);
 		GameOver();
 		Assert.True(GameScript.Pause);
@@ -142,7 +142,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G6_AFlyingDwarfTakingTheLastLifeUnlocksBaron () {
+	public void AFlyingDwarfTakingTheLastLifeUnlocksBaron () {
 		StartGame("PlayClassic");
 		var spawner = Quiet();
 		ScoreChange.GUINumbers.lives = 1;
@@ -153,7 +153,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G6_FourUnlocksAreListedThenPlusTheRest () {
+	public void FourUnlocksAreListedThenPlusTheRest () {
 		PlayerPrefs.SetInt("SumaZabitych", 99);
 		PlayerPrefs.SetInt("Ilosc_CM", 99);
 		foreach (var scenery in new[] { "Desert Storm", "Mountain Pass", "Sunken Temple", "Graveyard", "Village" })
@@ -166,7 +166,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G7_TheClockRunsDownAndTheGameEndsAtZero () {
+	public void TheClockRunsDownAndTheGameEndsAtZero () {
 		StartGame("PlayTime");
 		var spawner = Quiet();
 		Dwarf(spawner.krasnalprefab, 0, 10);
@@ -182,7 +182,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G7_HundredPointsAddFiveSecondsAndAnArrivalTakesFive () {
+	public void HundredPointsAddFiveSecondsAndAnArrivalTakesFive () {
 		StartGame("PlayTime");
 		var spawner = Quiet();
 		Dwarf(spawner.krasnalprefab, 0, -1.95f);
@@ -197,7 +197,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G13_PauseStopsTheGameAndResumeGoesOn () {
+	public void PauseStopsTheGameAndResumeGoesOn () {
 		PlayerPrefs.SetInt("Tutorial", 1);
 		StartGame("PlayClassic");
 		Engine.Run(3);
@@ -221,7 +221,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G14_RetryReloadsTheGameAndBackToMenuLoadsTheMenu () {
+	public void RetryReloadsTheGameAndBackToMenuLoadsTheMenu () {
 		GameOver();
 		Engine.Run(2);
 		Host.Tap("Retry");
@@ -237,7 +237,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G15_EachModeHidesTheOthersHud () {
+	public void EachModeHidesTheOthersHud () {
 		StartGame("PlayClassic");
 		Assert.False(Find("TimeText").GetComponent<Renderer>().enabled);
 		Assert.False(Find("Score").GetComponent<ScoreChange_TM>().enabled);
@@ -252,7 +252,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G16_TheFirstGameShowsTheTutorialAndLaterOnesDoNot () {
+	public void TheFirstGameShowsTheTutorialAndLaterOnesDoNot () {
 		StartGame("PlayClassic");
 		Assert.True(Find("TutorialHand").activeSelf);
 		Assert.Equal(new Vector3(8, 27.5f, -5), Find("Pause").transform.position);
@@ -265,7 +265,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G17_BukajKsumAboveTwentyThreeUnlocksTheEasterEgg () {
+	public void BukajKsumAboveTwentyThreeUnlocksTheEasterEgg () {
 		StartGame("PlayClassic");
 		ScoreChange.GUINumbers.score = 23;
 		Host.Tap("BukajKsum");
@@ -276,7 +276,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G18_EffectsRemoveThemselvesAndTheSceneryIsDressed () {
+	public void EffectsRemoveThemselvesAndTheSceneryIsDressed () {
 		PlayerPrefs.SetInt("Scenery", 5);
 		StartGame("PlayClassic");
 		Assert.NotEqual(1f, Find("Kura").GetComponent<Animator>().speed);
@@ -291,14 +291,14 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void G18_TheScoreIsBlackInSceneryTwo () {
+	public void TheScoreIsBlackInSceneryTwo () {
 		PlayerPrefs.SetInt("Scenery", 2);
 		StartGame("PlayClassic");
 		Assert.Equal(0f, Find("ScoreText").GetComponent<TextMesh>().color.r);
 	}
 
 	[Fact]
-	public void G19_EachKindIsCountedAndAThresholdUnlocksOnce () {
+	public void EachKindIsCountedAndAThresholdUnlocksOnce () {
 		PlayerPrefs.SetInt("Zabici_Latajacy", 99);
 		StartGame("PlayClassic");
 		var spawner = Quiet();

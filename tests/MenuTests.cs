@@ -5,7 +5,7 @@ using Xunit;
 public class MenuTests : Play {
 
 	[Fact]
-	public void M1_PlayClassicShowsLoadingHidesBannerAndStartsTheGame () {
+	public void PlayClassicShowsLoadingHidesBannerAndStartsTheGame () {
 		PlayerPrefs.SetInt("HighScore", 42);
 		Host.Start();
 		var loading = Find("LoadingScreen").GetComponent<Renderer>();
@@ -20,14 +20,14 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M1_PlayTimeStartsTheClock () {
+	public void PlayTimeStartsTheClock () {
 		StartGame("PlayTime");
 		Assert.True(GameScript.TimeMode);
 		Assert.Equal("0:59", Text("TimeText"));
 	}
 
 	[Fact]
-	public void M2_SceneryIsLoggedGlowsAndSetsTheSkybox () {
+	public void SceneryIsLoggedGlowsAndSetsTheSkybox () {
 		Host.Start();
 		Host.Tap("ToScenery");
 		Engine.Run(1);
@@ -46,7 +46,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M3_GraphicsLowIsSavedAndGlows () {
+	public void GraphicsLowIsSavedAndGlows () {
 		Host.Start();
 		Host.Tap("ToSettings");
 		Engine.Run(1);
@@ -74,7 +74,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M4_SoundStartsOffBeforeTheFirstGameAndToggles () {
+	public void SoundStartsOffBeforeTheFirstGameAndToggles () {
 		Host.Start();
 		var music = Find("Music").GetComponent<AudioSource>();
 		Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
@@ -105,7 +105,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M5_PanelsSlideInAndBackOut () {
+	public void PanelsSlideInAndBackOut () {
 		Host.Start();
 		Host.Tap("ToAchievements");
 		Engine.Run(0.5f);
@@ -123,7 +123,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M6_HowToPlayPagesWrapAndTheDwarfSplashes () {
+	public void HowToPlayPagesWrapAndTheDwarfSplashes () {
 		Host.Start();
 		Host.Tap("ToHowToPlay");
 		Engine.Run(1);
@@ -141,7 +141,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M7_WallShowsLocksDescriptionsProgressAndPages () {
+	public void WallShowsLocksDescriptionsProgressAndPages () {
 		PlayerPrefs.SetInt("Bloody Welcome", 1);
 		PlayerPrefs.SetInt("SumaZabitych", 137);
 		Host.Start();
@@ -162,7 +162,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M8_StatisticsShowTheSavedCounts () {
+	public void StatisticsShowTheSavedCounts () {
 		PlayerPrefs.SetInt("SumaZabitych", 12);
 		PlayerPrefs.SetInt("Temple", 4);
 		PlayerPrefs.SetInt("Ilosc_CM", 3);
@@ -173,7 +173,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M9_BannerIsShownAtStartAndAdsControlHidesAndShowsIt () {
+	public void BannerIsShownAtStartAndAdsControlHidesAndShowsIt () {
 		Host.Start();
 		var plugin = Find("Ads").GetComponent<AdMobPlugin>();
 		Assert.Contains("ads: banner created", Log);
@@ -195,7 +195,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void M10_MusicPlaysAClipAndTheLayoutFollowsTheScreen () {
+	public void MusicPlaysAClipAndTheLayoutFollowsTheScreen () {
 		PlayerPrefs.SetInt("Tutorial", 1);
 		PlayerPrefs.SetInt("Sound", 1);
 		Host.Start();
