@@ -146,12 +146,14 @@ public class Spawner : MonoBehaviour {
                 {
                     // The interval is 24/(GameTime+15): 1.6 s at start and 0.4 s at 45 s. Each
                     // call still waits another 0.5 to 2 s.
-                    InvokeRepeating("Cor", Mathf.Max(0f, 2f / ((GameScript.GameTime + 15) / 12) - sinceSpawn), (2f / ((GameScript.GameTime + 15) / 12)));
+                    float interval = 2f / ((GameScript.GameTime + 15) / 12);
+                    InvokeRepeating("Cor", Mathf.Max(0f, interval - sinceSpawn), interval);
                 }
                 if (GameScript.TimeMode)
                 {
                     // The interval is 16/(GameTime+30): about 0.53 s at start and 0.16 s at 70 s.
-                    InvokeRepeating("Cor", Mathf.Max(0f, 2f / ((GameScript.GameTime + 30) / 8) - sinceSpawn), (2f / ((GameScript.GameTime + 30) / 8)));
+                    float interval = 2f / ((GameScript.GameTime + 30) / 8);
+                    InvokeRepeating("Cor", Mathf.Max(0f, interval - sinceSpawn), interval);
                 }
             }
         }
